@@ -8,20 +8,13 @@ namespace LiveAudioRecorder.Tests
 {
     public class NewSessionTests
     {
-        static void Fill(Form dialog, string name, string folder)
-        {
-            Ui.Get<TextBox>(dialog, "textName").Text = name;
-            Ui.Get<TextBox>(dialog, "textFolder").Text = folder;
-            Ui.Click(dialog, "OK");
-        }
-
         [Fact]
         public void OkOpensTheRecorderOnTheNewSession()
         {
             string parent = Ui.NewFolder();
             Ui.Run(() =>
             {
-                Ui.Answer("New Recording Session", d => Fill(d, "Gig: Live", parent));
+                Ui.AnswerNewSession("Gig: Live", parent);
                 var recorder = new frmRecordLive();
                 recorder.Shown += (s, e) =>
                 {
@@ -46,11 +39,11 @@ namespace LiveAudioRecorder.Tests
             Ui.Run(() =>
             {
                 var dialog = new frmRecordingInfo();
-                Ui.Answer(dialog.Text, d => Fill(d, " ", parent));
+                Ui.AnswerNewSession(" ", parent);
                 Ui.Answer("Session Name", "OK");
-                Ui.Answer(dialog.Text, d => Fill(d, "Taken", parent));
+                Ui.AnswerNewSession("Taken", parent);
                 Ui.Answer("Session Folder Exists", "OK");
-                Ui.Answer(dialog.Text, d => Fill(d, "Fresh", parent));
+                Ui.AnswerNewSession("Fresh", parent);
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
                 session = dialog.Session;
             });
@@ -65,12 +58,7 @@ namespace LiveAudioRecorder.Tests
             string existing = Directory.CreateDirectory(Path.Combine(parent, "Old")).FullName;
             Ui.Run(() =>
             {
-                Ui.Answer("New Recording Session", d =>
-                {
-                    Ui.Get<TextBox>(d, "textName").Text = "Old";
-                    Ui.Get<TextBox>(d, "textFolder").Text = parent;
-                    Ui.Click(d, "Cancel");
-                });
+                Ui.AnswerNewSession("Old", parent, "Cancel");
                 Application.Run(new frmRecordLive());
             });
             Assert.Equal(new[] { existing }, Directory.GetDirectories(parent));

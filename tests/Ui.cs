@@ -21,6 +21,7 @@ namespace LiveAudioRecorder.Tests
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly Queue<KeyValuePair<string, Action<Form>>> answers = new Queue<KeyValuePair<string, Action<Form>>>();
+        static Exception handlerError;
 
         /// <summary>The stand-in microphones: one second of a rising and of a falling ramp.</summary>
         public static readonly string[] Devices;
@@ -28,9 +29,11 @@ namespace LiveAudioRecorder.Tests
         static Ui()
         {
             string folder = NewFolder();
-            Devices = new[] { WriteWav(Path.Combine(folder, "mic.wav"), 44100, 1, i => (short)(i % 44100 - 22050)),
-                              WriteWav(Path.Combine(folder, "line.wav"), 44100, 1, i => (short)(22050 - i % 44100)) };
+            Devices = new[] { WriteWav(Path.Combine(folder, "mic.wav"), 44100, 1, 44100, i => (short)(i % 44100 - 22050)),
+                              WriteWav(Path.Combine(folder, "line.wav"), 44100, 1, 44100, i => (short)(22050 - i % 44100)) };
             Environment.SetEnvironmentVariable("WINMM_STUB_WAVE_IN", string.Join(":", Devices));
+            // An exception in an event handler fails the test instead of opening Mono's dialog.
+            Application.ThreadException += (s, e) => handlerError = handlerError ?? e.Exception;
             var thread = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -52,10 +55,18 @@ namespace LiveAudioRecorder.Tests
                     form.BeginInvoke((MethodInvoker)(() => answer(form)));
                 };
                 timer.Start();
+                handlerError = null;
                 try { test(); }
-                catch (Exception e) { error = e; }
+                catch (Exception e) { error = handlerError ?? e; }
                 finally
                 {
+                    // A failed test leaves its windows open: close them, ending any recording.
+                    answers.Clear();
+                    foreach (var form in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                    {
+                        Answer("Cancel Recording?", "Yes");
+                        try { form.Close(); } catch { }
+                    }
                     timer.Dispose();
                     answers.Clear();
                     done.Set();
@@ -88,6 +99,7 @@ namespace LiveAudioRecorder.Tests
             var until = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
+                if (handlerError != null) ExceptionDispatchInfo.Capture(handlerError).Throw();
                 Assert.True(DateTime.Now < until, "timed out waiting");
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -104,12 +116,22 @@ namespace LiveAudioRecorder.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
         }
 
-        public static string WriteWav(string path, int frames, int channels, Func<int, short> sample)
+        public static string WriteWav(string path, int rate, int channels, int frames, Func<int, short> sample)
         {
-            using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(44100, channels)))
-                for (int i = 0; i < frames * channels; i++)
-                    writer.WriteSample(sample(i) / 32768f);
+            using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(rate, channels)))
+                writer.WriteSamples(Enumerable.Range(0, frames * channels).Select(i => sample(i)).ToArray(), 0, frames * channels);
             return path;
+        }
+
+        /// <summary>Answers the next new-session dialog with this name and parent folder.</summary>
+        public static void AnswerNewSession(string name, string parent, string button = "OK")
+        {
+            Answer("New Recording Session", dialog =>
+            {
+                Get<TextBox>(dialog, "textName").Text = name;
+                Get<TextBox>(dialog, "textFolder").Text = parent;
+                Click(dialog, button);
+            });
         }
 
         public static string NewFolder()

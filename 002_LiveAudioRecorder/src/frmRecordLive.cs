@@ -53,7 +53,8 @@ namespace LiveAudioRecorder
 
             CurrentRecording = Session.StartNewRecordingSegment();
 
-            wavStream = new WaveIn();
+            // The device chosen in the list is the one recorded.
+            wavStream = new WaveIn() { DeviceNumber = ((d<int, string>)ddlDevices.SelectedItem).Value };
             // The device's channel count is kept but the rate is forced to 44.1 kHz, so every
             // track file shares one sample rate.
             wavStream.WaveFormat = new WaveFormat(44100, wavStream.WaveFormat.Channels);
@@ -74,8 +75,10 @@ namespace LiveAudioRecorder
             {
                 bufferedWaveProvider.AddSamples(e2.Buffer, 0, e2.BytesRecorded);
 
-                // The float array is sized by byte count. This read exists to pull samples through
-                // the metering chain so that the PreVolumeMeter and StreamVolume events fire.
+                // The float array is sized by byte count, which the stereo metering chain fills
+                // exactly from 16-bit mono input (two bytes in, two floats out). This read exists to
+                // pull samples through the chain so that the PreVolumeMeter and StreamVolume events
+                // fire.
                 float[] samples = new float[e2.BytesRecorded];
                 if (meteringSampleProvider != null)
                     meteringSampleProvider.Read(samples, 0, e2.BytesRecorded);
@@ -97,7 +100,8 @@ namespace LiveAudioRecorder
             // The buffer is drained only by the meter read above. Discarding on overflow keeps it
             // from throwing if reads fall behind.
             bufferedWaveProvider.DiscardOnBufferOverflow = true;
-            sampleChannel = new SampleChannel(bufferedWaveProvider);
+            // Forced to stereo so that both meters have a channel to show.
+            sampleChannel = new SampleChannel(bufferedWaveProvider, true);
             sampleChannel.Volume = 1;
             sampleChannel.PreVolumeMeter += (s2, e2) =>
             {
@@ -302,9 +306,9 @@ namespace LiveAudioRecorder
                 // idle..  cancel session.  delete folder and files
                 e.Cancel = false;
                 // A cancelled session-info dialog sets this flag, and then the folder is left
-                // alone. Otherwise an idle close deletes the session folder, and any delete
-                // failure is ignored.
-                if (! this.closeImmediately)
+                // alone. A session with a recording (such as a finished one) is kept. Otherwise an
+                // idle close deletes the session folder, and any delete failure is ignored.
+                if (! this.closeImmediately && CurrentRecording == null)
                 {
                     try
                     {
