@@ -203,10 +203,8 @@ namespace LiveAudioRecorder.Tests
         [Fact]
         public void ReviewListsLengthsAndOpensTheRecordingsOrSessionFolder()
         {
+            var session = Ui.NewSession("Review", 125, 45);
             string folder = Ui.NewFolder();
-            var session = new SessionInfo { Name = "Review", Date = DateTime.Today, Path = Path.Combine(folder, "Review") };
-            Ui.WriteWav(session.StartNewRecordingSegment().Filename, 8000, 1, 125 * 8000, i => 0);
-            Ui.WriteWav(session.StartNewRecordingSegment().Filename, 8000, 1, 45 * 8000, i => 0);
 
             // A stand-in Explorer for this test alone, which notes the folder it is given.
             string opened = Path.Combine(folder, "opened.txt");

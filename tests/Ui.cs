@@ -123,6 +123,15 @@ namespace LiveAudioRecorder.Tests
             return path;
         }
 
+        /// <summary>A session in a new folder with a 44.1 kHz stereo track of each length.</summary>
+        public static SessionInfo NewSession(string name, params double[] seconds)
+        {
+            var session = new SessionInfo { Name = name, Date = new DateTime(2024, 5, 1), Path = Path.Combine(NewFolder(), name) };
+            foreach (double length in seconds)
+                WriteWav(session.StartNewRecordingSegment().Filename, 44100, 2, (int)(length * 44100), i => (short)(8000 * Math.Sin(i * 0.03)));
+            return session;
+        }
+
         /// <summary>Answers the next new-session dialog with this name and parent folder.</summary>
         public static void AnswerNewSession(string name, string parent, string button = "OK")
         {

@@ -110,10 +110,13 @@ namespace LiveAudioRecorder
                     foreach (SessionRecording rec in Recordings)
                     {
                         // Checked only between tracks: a track already being converted runs to
-                        // completion, and after a cancel the dialog stays open and shows no
+                        // completion, and after a cancel the dialog closes and shows no
                         // completion message.
                         if (cancel)
+                        {
+                            this.BeginInvoke((MethodInvoker)Close);
                             return;
+                        }
 
                         // count is 1-based here, so with 3 tracks the bar reads 1/3, 2/3, 3/3 and
                         // is full as the last track starts rather than after it finishes.
@@ -122,10 +125,8 @@ namespace LiveAudioRecorder
 
                         count++;
 
-                        // Replaces every ".wav" in the path, not only the extension; a name
-                        // without that exact lowercase text maps to itself, so the MP3 would
-                        // overwrite the source.
-                        string f = rec.Filename.Replace(".wav", ".mp3");
+                        // Only the extension changes, so the MP3 lies beside its WAV file.
+                        string f = Path.ChangeExtension(rec.Filename, ".mp3");
 
                         LameWrapper.WavToMp3(rec.Filename, f, 4);
 
