@@ -49,7 +49,7 @@ namespace LiveAudioRecorder.Tests
                 timer.Tick += (s, e) =>
                 {
                     if (answers.Count == 0) return;
-                    var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == answers.Peek().Key);
+                    var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == answers.Peek().Key);
                     if (form == null) return;
                     var answer = answers.Dequeue().Value;
                     form.BeginInvoke((MethodInvoker)(() => answer(form)));
