@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Imapi.Net.Interop.Exceptions;
 using NAudio.Wave;
 using Xunit;
@@ -71,20 +70,6 @@ namespace LiveAudioRecorder.Tests
             string discs = Ui.NewFolder();
             Assert.Null(Burn(Ui.NewSession("Cancelled", 5), discs, cancel: true));
             Assert.Empty(Directory.GetFiles(discs));
-        }
-
-        [Fact]
-        public void TheBurnButtonOpensNothingInTrialMode()
-        {
-            Ui.Run(() =>
-            {
-                var review = new frmViewSession { Session = Ui.NewSession("Trial", 1) };
-                review.Show();
-                Ui.Call(review, "buttonCd_Click");
-                Application.DoEvents();
-                Assert.Equal(new Form[] { review }, Application.OpenForms.Cast<Form>());
-                review.Close();
-            });
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using NAudio.Wave;
 using Xunit;
 
@@ -101,20 +100,6 @@ namespace LiveAudioRecorder.Tests
             });
             Assert.Contains(session.Recordings, r => !File.Exists(Path.ChangeExtension(r.Filename, ".mp3")));
             Assert.False(File.Exists(Path.Combine(session.Path, "Recordings", "Stop.mp3")));
-        }
-
-        [Fact]
-        public void TheConvertButtonDoesNothingInTrialMode()
-        {
-            Ui.Run(() =>
-            {
-                var review = new frmViewSession { Session = Ui.NewSession("Trial", 1) };
-                review.Show();
-                Ui.Call(review, "buttonMp3_Click");
-                Application.DoEvents();
-                Assert.Equal(new Form[] { review }, Application.OpenForms.Cast<Form>());
-                review.Close();
-            });
         }
     }
 }

@@ -234,5 +234,21 @@ namespace LiveAudioRecorder.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
             }
         }
+
+        [Theory]
+        [InlineData("buttonMp3_Click")]
+        [InlineData("buttonCd_Click")]
+        public void ConvertAndBurnOpenNothingInTrialMode(string handler)
+        {
+            Ui.Run(() =>
+            {
+                var review = new frmViewSession { Session = Ui.NewSession("Trial", 1) };
+                review.Show();
+                Ui.Call(review, handler);
+                Application.DoEvents();
+                Assert.Equal(new Form[] { review }, Application.OpenForms.Cast<Form>());
+                review.Close();
+            });
+        }
     }
 }
