@@ -30,7 +30,7 @@ namespace LiveAudioRecorder.Tests
                     Ui.Call(burnDialog, "buttonCancel_Click");
                 }
                 else
-                    Ui.Answer("Burning Disc 1", box => { message = Ui.Get<string>(box, "msgbox_text"); Ui.Click(box, "OK"); });
+                    Ui.Answer("Burning Disc 1", "OK", text => message = text);
                 burnDialog.ShowDialog();
             });
             return message;

@@ -20,7 +20,7 @@ namespace LiveAudioRecorder.Tests
     static class Ui
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
-        static readonly Queue<KeyValuePair<string, Action<Form>>> answers = new Queue<KeyValuePair<string, Action<Form>>>();
+        static readonly Queue<Tuple<string, bool, Action<Form>>> answers = new Queue<Tuple<string, bool, Action<Form>>>();
         static Exception handlerError;
 
         /// <summary>The stand-in microphones: one second of a rising and of a falling ramp.</summary>
@@ -49,9 +49,12 @@ namespace LiveAudioRecorder.Tests
                 timer.Tick += (s, e) =>
                 {
                     if (answers.Count == 0) return;
-                    var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == answers.Peek().Key);
+                    var next = answers.Peek();
+                    // A message box may share its caption with the dialog that shows it.
+                    var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == next.Item1
+                        && (!next.Item2 || f.GetType().DeclaringType == typeof(MessageBox)));
                     if (form == null) return;
-                    var answer = answers.Dequeue().Value;
+                    var answer = answers.Dequeue().Item3;
                     form.BeginInvoke((MethodInvoker)(() => answer(form)));
                 };
                 timer.Start();
@@ -79,13 +82,17 @@ namespace LiveAudioRecorder.Tests
         /// <summary>Answers the next dialog shown with this caption.</summary>
         public static void Answer(string caption, Action<Form> answer)
         {
-            answers.Enqueue(new KeyValuePair<string, Action<Form>>(caption, answer));
+            answers.Enqueue(Tuple.Create(caption, false, answer));
         }
 
-        /// <summary>Answers the next message box with this caption by its button.</summary>
-        public static void Answer(string caption, string button)
+        /// <summary>Answers the next message box with this caption by its button, handing on its text.</summary>
+        public static void Answer(string caption, string button, Action<string> text = null)
         {
-            Answer(caption, form => Click(form, button));
+            answers.Enqueue(Tuple.Create<string, bool, Action<Form>>(caption, true, form =>
+            {
+                text?.Invoke(Get<string>(form, "msgbox_text"));
+                Click(form, button);
+            }));
         }
 
         public static void Click(Form form, string button)
