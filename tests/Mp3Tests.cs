@@ -44,10 +44,11 @@ namespace LiveAudioRecorder.Tests
             Ui.Run(() =>
             {
                 var mp3 = new frmMp3 { Session = session };
+                // Answered before the conversion starts, so that it cannot come after the end.
                 Ui.Answer("Cancel?", "No");
+                Ui.Call(mp3, "buttonCancel_Click");
                 Ui.Answer("Conversion Complete!", "OK");
                 mp3.Show();
-                Ui.Call(mp3, "buttonCancel_Click");
                 Ui.WaitFor(() => mp3.IsDisposed, 60);
             });
             for (int i = 0; i < 2; i++)
@@ -89,13 +90,14 @@ namespace LiveAudioRecorder.Tests
         [Fact]
         public void CancelStopsBeforeTheNextTrackAndCloses()
         {
-            var session = Ui.NewSession("Stop", 10, 10, 10);
+            var session = Ui.NewSession("Stop", 1, 1, 1);
             Ui.Run(() =>
             {
                 var mp3 = new frmMp3 { Session = session, Merge = true };
+                // Answered before the conversion starts, so that it cannot come after the end.
                 Ui.Answer("Cancel?", "Yes");
-                mp3.Show();
                 Ui.Call(mp3, "buttonCancel_Click");
+                mp3.Show();
                 Ui.WaitFor(() => mp3.IsDisposed);
             });
             Assert.Contains(session.Recordings, r => !File.Exists(Path.ChangeExtension(r.Filename, ".mp3")));
