@@ -14,7 +14,8 @@ namespace LiveAudioRecorder.Tests
             string parent = Ui.NewFolder();
             Ui.Run(() =>
             {
-                Ui.AnswerNewSession("Gig: Live", parent);
+                Form dialog = null;
+                Ui.AnswerNewSession("Gig: Live", parent, answered: d => dialog = d);
                 var recorder = new frmRecordLive();
                 recorder.Shown += (s, e) =>
                 {
@@ -27,6 +28,8 @@ namespace LiveAudioRecorder.Tests
                     recorder.Close();
                 };
                 Application.Run(recorder);
+                // Left to Mono's finalizer, the dialog could end the program at exit.
+                Assert.True(dialog.IsDisposed);
             });
         }
 

@@ -126,6 +126,25 @@ namespace LiveAudioRecorder.Tests
         }
 
         [Fact]
+        public void NewTrackWhilePausedStaysPaused()
+        {
+            Ui.Run(() =>
+            {
+                var recorder = OpenRecorder(Ui.NewFolder());
+                Ui.Call(recorder, "buttonRecord_Click");
+                Record(recorder, 0.2);
+                Ui.Call(recorder, "buttonPause_Click");
+                Ui.Call(recorder, "buttonNewTrack_Click");
+                var until = DateTime.Now.AddSeconds(0.5);
+                Ui.WaitFor(() => DateTime.Now > until);
+                Assert.Equal(0, Ui.Get<WaveFileWriter>(recorder, "wavWriter").Length);
+                Assert.Equal(new[] { "0 sec", "Paused" }, Rows(recorder, 1));
+                Ui.Answer("Cancel Recording?", "Yes");
+                recorder.Close();
+            });
+        }
+
+        [Fact]
         public void NewTrackClosesTheFileAndRenamingIsSaved()
         {
             Ui.Run(() =>
@@ -204,6 +223,7 @@ namespace LiveAudioRecorder.Tests
         public void ReviewListsLengthsAndOpensTheRecordingsOrSessionFolder()
         {
             var session = Ui.NewSession("Review", 125, 45);
+            Ui.WriteWav(session.StartNewRecordingSegment().Filename, 100, 1, 3630 * 100, i => 0);
             string folder = Ui.NewFolder();
 
             // A stand-in Explorer for this test alone, which notes the folder it is given.
@@ -218,7 +238,7 @@ namespace LiveAudioRecorder.Tests
                 {
                     var review = new frmViewSession { Session = session };
                     review.Show();
-                    Assert.Equal(new[] { "2 min, 5 sec", "45 sec" }, Rows(review, 1));
+                    Assert.Equal(new[] { "2 min, 5 sec", "45 sec", "60 min, 30 sec" }, Rows(review, 1));
                     Ui.Call(review, "buttonShowRecordings_Click");
                     Ui.WaitFor(() => File.Exists(opened));
                     Ui.WaitFor(() => File.ReadAllText(opened).Trim() == Path.Combine(session.Path, "Recordings"));

@@ -139,14 +139,15 @@ namespace LiveAudioRecorder.Tests
             return session;
         }
 
-        /// <summary>Answers the next new-session dialog with this name and parent folder.</summary>
-        public static void AnswerNewSession(string name, string parent, string button = "OK")
+        /// <summary>Answers the next new-session dialog with this name and parent folder, handing it on.</summary>
+        public static void AnswerNewSession(string name, string parent, string button = "OK", Action<Form> answered = null)
         {
             Answer("New Recording Session", dialog =>
             {
                 Get<TextBox>(dialog, "textName").Text = name;
                 Get<TextBox>(dialog, "textFolder").Text = parent;
                 Click(dialog, button);
+                answered?.Invoke(dialog);
             });
         }
 

@@ -192,6 +192,7 @@ namespace LiveAudioRecorder
             var recordingInfo = new frmRecordingInfo();
             var result = recordingInfo.ShowDialog();
             Session = recordingInfo.Session;
+            recordingInfo.Dispose();
 
             labelSessionName.Text = Session.Name;
             labelSessionPath.Text = Session.Path;
@@ -228,7 +229,9 @@ namespace LiveAudioRecorder
         private void buttonNewTrack_Click(object sender, EventArgs e)
         {
             // Capture keeps running while the writer is swapped. The pause keeps the handler off
-            // the closed writer, and samples arriving in between are lost.
+            // the closed writer, and samples arriving in between are lost; then the pause state
+            // the user chose holds again, in the new track.
+            bool wasPaused = paused;
             paused = true;
             wavWriter.Close();
             wavWriter.Dispose();
@@ -236,7 +239,7 @@ namespace LiveAudioRecorder
             CurrentRecording = Session.StartNewRecordingSegment();
             wavWriter = new WaveFileWriter(CurrentRecording.Filename, new WaveFormat(44100, 2));
 
-            paused = false;
+            paused = wasPaused;
 
             ReloadTracks();
         }

@@ -163,7 +163,7 @@ namespace LiveAudioRecorder
                 using (NAudio.Wave.WaveFileReader reader = new NAudio.Wave.WaveFileReader(r.Filename))
                 {
                     // For example, 125 s gives "2 min, 5 sec", and 45 s gives "45 sec".
-                    if (reader.TotalTime.Minutes > 0)
+                    if (reader.TotalTime.TotalMinutes >= 1)
                         sDuration = ((int)reader.TotalTime.TotalMinutes).ToString() + " min, " + reader.TotalTime.Seconds + " sec";
                     else
                         sDuration = ((int)reader.TotalTime.TotalSeconds).ToString() + " sec";
