@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using Imapi.Net.Interop.Exceptions;
 using NAudio.Wave;
 using Xunit;
@@ -13,7 +16,18 @@ namespace LiveAudioRecorder.Tests
     /// </summary>
     public class BurnTests
     {
-        /// <summary>Burns the session's tracks and returns the message the dialog showed.</summary>
+        /// <summary>Runs each task at once on the thread that starts it.</summary>
+        class InlineScheduler : TaskScheduler
+        {
+            protected override void QueueTask(Task task) { TryExecuteTask(task); }
+            protected override bool TryExecuteTaskInline(Task task, bool queued) { return TryExecuteTask(task); }
+            protected override IEnumerable<Task> GetScheduledTasks() { return new Task[0]; }
+        }
+
+        /// <summary>
+        /// Burns the session's tracks and returns the message the dialog showed; with cancel,
+        /// Cancel is pressed and answered Yes while the last track is staged.
+        /// </summary>
         static string Burn(SessionInfo session, string discs, bool cancel = false)
         {
             Environment.SetEnvironmentVariable("IMAPI_STUB_DISC_FOLDER", discs);
@@ -27,11 +41,21 @@ namespace LiveAudioRecorder.Tests
                 if (cancel)
                 {
                     Ui.Answer("Cancel?", "Yes");
-                    Ui.Call(burnDialog, "buttonCancel_Click");
+                    var status = Ui.Get<Label>(burnDialog, "labelStatus");
+                    int count = session.Recordings.Count;
+                    status.TextChanged += (s, e) =>
+                    {
+                        if (status.Text == "Staging Track " + count + " of " + count)
+                            Ui.Call(burnDialog, "buttonCancel_Click");
+                    };
                 }
+                Ui.Answer("Burning Disc 1", "OK", text => message = text);
+                // With cancel, the burn runs on this thread, which its status shows on at once, so
+                // the cancel lands while the last track is staged, however fast the machine.
+                if (cancel)
+                    new TaskFactory(new InlineScheduler()).StartNew(() => burnDialog.ShowDialog()).Wait();
                 else
-                    Ui.Answer("Burning Disc 1", "OK", text => message = text);
-                burnDialog.ShowDialog();
+                    burnDialog.ShowDialog();
             });
             return message;
         }
@@ -65,10 +89,10 @@ namespace LiveAudioRecorder.Tests
         }
 
         [Fact]
-        public void CancelRecordsNoDisc()
+        public void CancelDuringTheLastTrackRecordsNoDisc()
         {
             string discs = Ui.NewFolder();
-            Assert.Null(Burn(Ui.NewSession("Cancelled", 5), discs, cancel: true));
+            Assert.Null(Burn(Ui.NewSession("Cancelled", 5, 5), discs, cancel: true));
             Assert.Empty(Directory.GetFiles(discs));
         }
     }

@@ -88,13 +88,10 @@ namespace LiveAudioRecorder
                         int count = 1;
                         foreach (SessionRecording rec in Recordings)
                         {
-                            // Checked only between tracks; a cancelled disc is never recorded.
+                            // Checked between tracks and once more before recording; a cancelled
+                            // disc is never recorded.
                             if (cancel)
-                            {
-                                discMaster.Close();
-                                this.BeginInvoke((MethodInvoker)Close);
-                                return;
-                            }
+                                break;
 
                             UpdateStatus("Staging Track " + count + " of " + Recordings.Count);
                             UpdateProgress(count, Recordings.Count);
@@ -113,6 +110,13 @@ namespace LiveAudioRecorder
                                 }
                                 discMaster.CloseAudioTrack();
                             }
+                        }
+
+                        if (cancel)
+                        {
+                            discMaster.Close();
+                            this.BeginInvoke((MethodInvoker)Close);
+                            return;
                         }
 
                         UpdateStatus("Recording Disc...");

@@ -78,10 +78,10 @@ namespace LiveAudioRecorder
 
             // Track lengths are summed in milliseconds, so the total becomes a TimeSpan here.
             TimeSpan runTimeMinutes = TimeSpan.FromMilliseconds(sessionsToBurn.Select(t => t.GetTrackLength()).Sum());
-            // Rounds the disc count up per 80 minutes: 80 min gives 79/80+1 = 1, 81 min gives
-            // 80/80+1 = 2, and an empty set gives 0+1 = 1. The count only decides whether to ask;
-            // the loop below does the actual split.
-            var numberOfCDs = ((int)(runTimeMinutes.TotalMinutes - 1) / 80) + 1;
+            // Rounds the disc count up per 80 minutes: 80 min gives 1, 80.5 min gives 2, and an
+            // empty set gives 0. The count only decides whether to ask; the loop below does the
+            // actual split.
+            var numberOfCDs = (int)Math.Ceiling(runTimeMinutes.TotalMinutes / 80);
 
             if (numberOfCDs > 1 && MessageBox.Show(this, "The tracks you have selected to burn will require multiple discs.  Do you wish to continue?", "Multiple Discs", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
@@ -99,6 +99,7 @@ namespace LiveAudioRecorder
                 while (((sessionsToBurn.Count - 1) >= (i)) && runTimeTotalMinutes.TotalMinutes + TimeSpan.FromMilliseconds(sessionsToBurn[i].GetTrackLength()).TotalMinutes <= 80)
                 {
                     tracksToBurn.Add(sessionsToBurn[i]);
+                    runTimeTotalMinutes += TimeSpan.FromMilliseconds(sessionsToBurn[i].GetTrackLength());
                     i += 1;
                 }
                 // A single track longer than 80 minutes never fits the inner loop, so it goes onto
