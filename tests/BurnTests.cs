@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
-using System.Windows.Forms;
 using Imapi.Net.Interop.Exceptions;
 using NAudio.Wave;
 using Xunit;
@@ -16,14 +13,6 @@ namespace LiveAudioRecorder.Tests
     /// </summary>
     public class BurnTests
     {
-        /// <summary>Runs each task at once on the thread that starts it.</summary>
-        class InlineScheduler : TaskScheduler
-        {
-            protected override void QueueTask(Task task) { TryExecuteTask(task); }
-            protected override bool TryExecuteTaskInline(Task task, bool queued) { return TryExecuteTask(task); }
-            protected override IEnumerable<Task> GetScheduledTasks() { return new Task[0]; }
-        }
-
         /// <summary>
         /// Burns the session's tracks and returns the message the dialog showed; with cancel,
         /// Cancel is pressed and answered Yes while the last track is staged.
@@ -38,22 +27,14 @@ namespace LiveAudioRecorder.Tests
                 burnDialog.Session = session;
                 burnDialog.Recordings.AddRange(session.Recordings);
                 burnDialog.Text = "Burning Disc 1";
+                int count = session.Recordings.Count;
                 if (cancel)
-                {
-                    Ui.Answer("Cancel?", "Yes");
-                    var status = Ui.Get<Label>(burnDialog, "labelStatus");
-                    int count = session.Recordings.Count;
-                    status.TextChanged += (s, e) =>
-                    {
-                        if (status.Text == "Staging Track " + count + " of " + count)
-                            Ui.Call(burnDialog, "buttonCancel_Click");
-                    };
-                }
+                    Ui.CancelAt(burnDialog, "Staging Track " + count + " of " + count);
                 Ui.Answer("Burning Disc 1", "OK", text => message = text);
                 // With cancel, the burn runs on this thread, which its status shows on at once, so
                 // the cancel lands while the last track is staged, however fast the machine.
                 if (cancel)
-                    new TaskFactory(new InlineScheduler()).StartNew(() => burnDialog.ShowDialog()).Wait();
+                    Ui.Inline(() => burnDialog.ShowDialog());
                 else
                     burnDialog.ShowDialog();
             });

@@ -88,19 +88,22 @@ namespace LiveAudioRecorder.Tests
         }
 
         [Fact]
-        public void CancelStopsBeforeTheNextTrackAndCloses()
+        public void CancelDuringTheLastTrackShowsNoCompletionAndCloses()
         {
             var session = Ui.NewSession("Stop", 1, 1, 1);
+            string message = null;
             Ui.Run(() =>
             {
                 var mp3 = new frmMp3 { Session = session, Merge = true };
-                // Answered before the conversion starts, so that it cannot come after the end.
-                Ui.Answer("Cancel?", "Yes");
-                Ui.Call(mp3, "buttonCancel_Click");
-                mp3.Show();
+                Ui.CancelAt(mp3, "Converting Track 3 of 3");
+                Ui.Answer("Conversion Complete!", "OK", text => message = text);
+                // The conversion runs on this thread, so the cancel lands while the last track is
+                // converted, however fast the machine.
+                Ui.Inline(mp3.Show);
                 Ui.WaitFor(() => mp3.IsDisposed);
             });
-            Assert.Contains(session.Recordings, r => !File.Exists(Path.ChangeExtension(r.Filename, ".mp3")));
+            Assert.Null(message);
+            Assert.All(session.Recordings, r => Assert.True(File.Exists(Path.ChangeExtension(r.Filename, ".mp3"))));
             Assert.False(File.Exists(Path.Combine(session.Path, "Recordings", "Stop.mp3")));
         }
     }

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -111,6 +112,35 @@ namespace LiveAudioRecorder.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>Runs each task at once on the thread that starts it.</summary>
+        class InlineScheduler : TaskScheduler
+        {
+            protected override void QueueTask(Task task) { TryExecuteTask(task); }
+            protected override bool TryExecuteTaskInline(Task task, bool queued) { return TryExecuteTask(task); }
+            protected override IEnumerable<Task> GetScheduledTasks() { return new Task[0]; }
+        }
+
+        /// <summary>
+        /// Runs the action, and the tasks it starts, on this thread, so a dialog's background work
+        /// shows each status at once, however fast the machine.
+        /// </summary>
+        public static void Inline(Action action)
+        {
+            new TaskFactory(new InlineScheduler()).StartNew(action).Wait();
+        }
+
+        /// <summary>Presses the dialog's Cancel and answers Yes as soon as its status reads this text.</summary>
+        public static void CancelAt(Form dialog, string text)
+        {
+            Answer("Cancel?", "Yes");
+            var status = Get<Label>(dialog, "labelStatus");
+            status.TextChanged += (s, e) =>
+            {
+                if (status.Text == text)
+                    Call(dialog, "buttonCancel_Click");
+            };
         }
 
         public static T Get<T>(object owner, string field)

@@ -109,14 +109,11 @@ namespace LiveAudioRecorder
 
                     foreach (SessionRecording rec in Recordings)
                     {
-                        // Checked only between tracks: a track already being converted runs to
-                        // completion, and after a cancel the dialog closes and shows no
-                        // completion message.
+                        // Checked between tracks and once more after the last: a track already
+                        // being converted runs to completion, and after a cancel the dialog
+                        // closes and shows no completion message.
                         if (cancel)
-                        {
-                            this.BeginInvoke((MethodInvoker)Close);
-                            return;
-                        }
+                            break;
 
                         // count is 1-based here, so with 3 tracks the bar reads 1/3, 2/3, 3/3 and
                         // is full as the last track starts rather than after it finishes.
@@ -147,6 +144,12 @@ namespace LiveAudioRecorder
                             tfile.Save();
                         }
                         catch { }
+                    }
+
+                    if (cancel)
+                    {
+                        this.BeginInvoke((MethodInvoker)Close);
+                        return;
                     }
 
                     // Merging uses only the files converted in this run, in list order, so the
