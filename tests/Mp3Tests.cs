@@ -88,6 +88,23 @@ namespace LiveAudioRecorder.Tests
         }
 
         [Fact]
+        public void ATrackThatCannotBeConvertedIsShownAndCloses()
+        {
+            var session = Ui.NewSession("Lost", 1, 1);
+            File.Delete(session.Recordings[1].Filename);
+            string message = null;
+            Ui.Run(() =>
+            {
+                var mp3 = new frmMp3 { Session = session, Merge = true };
+                Ui.Answer("Convert to MP3", "OK", text => message = text);
+                mp3.Show();
+                Ui.WaitFor(() => mp3.IsDisposed);
+            });
+            Assert.Contains(session.Recordings[1].Filename, message);
+            Assert.False(File.Exists(Path.Combine(session.Path, "Recordings", "Lost.mp3")));
+        }
+
+        [Fact]
         public void CancelDuringTheLastTrackShowsNoCompletionAndCloses()
         {
             var session = Ui.NewSession("Stop", 1, 1, 1);

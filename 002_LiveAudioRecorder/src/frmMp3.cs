@@ -184,6 +184,17 @@ namespace LiveAudioRecorder
                         }
                     );
                 }
+            ).ContinueWith(
+                // A track that cannot be converted, or a merge that fails, ends the run: the error
+                // is shown and the dialog closes.
+                t => this.BeginInvoke(
+                    (MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, t.Exception.InnerException.Message, this.Text, MessageBoxButtons.OK);
+                        Close();
+                    }
+                ),
+                TaskContinuationOptions.OnlyOnFaulted
             );
         }
 
