@@ -54,7 +54,7 @@ namespace LiveAudioRecorder
             CurrentRecording = Session.StartNewRecordingSegment();
 
             // The device chosen in the list is the one recorded.
-            wavStream = new WaveIn() { DeviceNumber = ((d<int, string>)ddlDevices.SelectedItem).Value };
+            wavStream = new WaveIn() { DeviceNumber = ((ListItem<int, string>)ddlDevices.SelectedItem).Value };
             // The device's channel count is kept but the rate is forced to 44.1 kHz, so every
             // track file shares one sample rate.
             wavStream.WaveFormat = new WaveFormat(44100, wavStream.WaveFormat.Channels);
@@ -210,7 +210,7 @@ namespace LiveAudioRecorder
                 var devInfo = NAudio.Wave.WaveIn.GetCapabilities(i);
                 coll.Add(i, devInfo.ProductName);
 
-                ddlDevices.Items.Add(new d<int, string>(i, devInfo.ProductName));
+                ddlDevices.Items.Add(new ListItem<int, string>(i, devInfo.ProductName));
 
                 if (string.IsNullOrEmpty(defaultLabel))
                     defaultLabel = devInfo.ProductName;

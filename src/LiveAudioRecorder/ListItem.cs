@@ -3,9 +3,9 @@ namespace LiveAudioRecorder
     /// <summary>
     /// A list item: the ComboBox shows Name and keeps Value.
     /// </summary>
-    public class d<TValue, TName>
+    public class ListItem<TValue, TName>
     {
-        public d(TValue value, TName name)
+        public ListItem(TValue value, TName name)
         {
             Value = value;
             Name = name;
