@@ -24,14 +24,10 @@ namespace LiveAudioRecorder
         private WaveFileWriter wavWriter;
         private bool paused = false;
         private bool recording = false;
-        private float lastPeak = 0;
         private BufferedWaveProvider bufferedWaveProvider;
-        private WaveToSampleProvider waveToSampleProvider;
         private MeteringSampleProvider meteringSampleProvider;
         private SampleChannel sampleChannel;
-        private IWaveProvider waveProvider;
         private IWaveProvider wavProvider;
-        private bool mono = false;
         private bool closeImmediately = false;
 
         public frmRecordLive()
@@ -71,7 +67,7 @@ namespace LiveAudioRecorder
             // The DataAvailable handler is attached before the buffered and metering providers
             // exist. This is safe only because they are created below, before StartRecording,
             // which is what makes the handler fire.
-            wavStream.DataAvailable += new EventHandler<WaveInEventArgs>((s2, e2) =>
+            wavStream.DataAvailable += (s2, e2) =>
             {
                 bufferedWaveProvider.AddSamples(e2.Buffer, 0, e2.BytesRecorded);
 
@@ -94,7 +90,7 @@ namespace LiveAudioRecorder
                 // arriving during a pause is therefore dropped, not written later.
                 if (!paused)
                     wavWriter.Write(buffer, 0, read);
-            });
+            };
 
             bufferedWaveProvider = new BufferedWaveProvider(wavStream.WaveFormat);
             // The buffer is drained only by the meter read above. Discarding on overflow keeps it
@@ -199,7 +195,6 @@ namespace LiveAudioRecorder
             labelSessionDate.Text = Session.Date.ToString("MMM d, yyyy");
             ReloadTracks();
             
-            var coll = new Dictionary<int, string>();
             var deviceCount = NAudio.Wave.WaveIn.DeviceCount;
             ddlDevices.ValueMember = "Value";
             ddlDevices.DisplayMember = "Name";
@@ -208,7 +203,6 @@ namespace LiveAudioRecorder
             for (int i = 0; i < deviceCount; i++)
             {
                 var devInfo = NAudio.Wave.WaveIn.GetCapabilities(i);
-                coll.Add(i, devInfo.ProductName);
 
                 ddlDevices.Items.Add(new ListItem<int, string>(i, devInfo.ProductName));
 
