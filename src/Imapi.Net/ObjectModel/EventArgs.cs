@@ -51,8 +51,7 @@ namespace Imapi.Net.ObjectModel
             {
                 // Empty is shared for each TData, so listeners must not treat a default EventData
                 // as a sign that real data was supplied.
-                var result = eventData;
-                return result;
+                return eventData;
             }
         }
     }

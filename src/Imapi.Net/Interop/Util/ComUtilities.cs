@@ -1,7 +1,5 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using FILETIME = System.Runtime.InteropServices.ComTypes.FILETIME;
 
 namespace Imapi.Net.Interop.Util
 {
@@ -14,8 +12,7 @@ namespace Imapi.Net.Interop.Util
             var fileTimeLong = ((long) fileTime.dwHighDateTime << 32) + (uint) fileTime.dwLowDateTime;
             // FromFileTime yields local time, and it throws for values outside the range DateTime
             // supports.
-            var dateTime = DateTime.FromFileTime(fileTimeLong);
-            return dateTime;
+            return DateTime.FromFileTime(fileTimeLong);
         }
 
         public static FILETIME DateTimeToFiletime(DateTime dateTime)
