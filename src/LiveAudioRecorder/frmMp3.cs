@@ -123,18 +123,18 @@ namespace LiveAudioRecorder
                         count++;
 
                         // Only the extension changes, so the MP3 lies beside its WAV file.
-                        string f = Path.ChangeExtension(rec.Filename, ".mp3");
+                        string mp3File = Path.ChangeExtension(rec.Filename, ".mp3");
 
-                        LameWrapper.WavToMp3(rec.Filename, f, 4);
+                        LameWrapper.WavToMp3(rec.Filename, mp3File, 4);
 
-                        files.Add(f);
+                        files.Add(mp3File);
 
                         // Tagging failures are swallowed so one untaggable file does not stop the
                         // remaining conversions; the MP3 is already written and listed for
                         // merging.
                         try
                         {
-                            TagLib.File tfile = TagLib.File.Create(f);
+                            TagLib.File tfile = TagLib.File.Create(mp3File);
 
                             tfile.Tag.Year = (uint)rec.Date.Year;
                             tfile.Tag.Track = (uint)rec.Sequence;
@@ -158,13 +158,13 @@ namespace LiveAudioRecorder
                     {
                         UpdateStatus("Merging Tracks...");
 
-                        string pf = Path.Combine(Session.Path, "Recordings", Utility.MakeFilenameSafe(Session.Name + ".mp3"));
+                        string mergedFile = Path.Combine(Session.Path, "Recordings", Utility.MakeFilenameSafe(Session.Name + ".mp3"));
 
-                        LameWrapper.ConcatMp3Files(pf, files.ToArray());
+                        LameWrapper.ConcatMp3Files(mergedFile, files.ToArray());
 
                         try
                         {
-                            TagLib.File tfile = TagLib.File.Create(pf);
+                            TagLib.File tfile = TagLib.File.Create(mergedFile);
                             tfile.Tag.Year = (uint)Session.Date.Year;
                             tfile.Tag.Title = Session.Name;
                             tfile.Tag.Album = Session.Name;

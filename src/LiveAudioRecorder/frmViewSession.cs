@@ -67,39 +67,39 @@ namespace LiveAudioRecorder
             if (Utility.IsTrial()) return; 
 
             bool selectedTracksOnly = false;
-            List<SessionRecording> sessionsToBurn = new List<SessionRecording>();
+            List<SessionRecording> recordingsToBurn = new List<SessionRecording>();
             if (listTracks.SelectedItems != null && listTracks.SelectedItems.Count > 0)
                 selectedTracksOnly = MessageBox.Show(this, "You have selected one or more tracks in the list above.  Do you want to only burn those selected tracks?  Click Yes to burn selected tracks only, or click No to burn all tracks.", "Burn Selected Tracks Only?", MessageBoxButtons.YesNo) == DialogResult.Yes;
 
             if(!selectedTracksOnly)
-                sessionsToBurn.AddRange(Session.Recordings);
+                recordingsToBurn.AddRange(Session.Recordings);
             else
-                sessionsToBurn.AddRange(GetSelectedTracks());
+                recordingsToBurn.AddRange(GetSelectedTracks());
 
             // Track lengths are summed in milliseconds, so the total becomes a TimeSpan here.
-            TimeSpan runTimeMinutes = TimeSpan.FromMilliseconds(sessionsToBurn.Select(t => t.GetTrackLength()).Sum());
+            TimeSpan runTime = TimeSpan.FromMilliseconds(recordingsToBurn.Select(t => t.GetTrackLength()).Sum());
             // Rounds the disc count up per 80 minutes: 80 min gives 1, 80.5 min gives 2, and an
             // empty set gives 0. The count only decides whether to ask; the loop below does the
             // actual split.
-            var numberOfCDs = (int)Math.Ceiling(runTimeMinutes.TotalMinutes / 80);
+            var numberOfCDs = (int)Math.Ceiling(runTime.TotalMinutes / 80);
 
             if (numberOfCDs > 1 && MessageBox.Show(this, "The tracks you have selected to burn will require multiple discs.  Do you wish to continue?", "Multiple Discs", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             int i = 0;
-            int j = 1;
+            int discNumber = 1;
             // Each pass fills one disc in list order, adding tracks while the running total stays
             // at or under 80 minutes.
-            while (i <= sessionsToBurn.Count - 1)
+            while (i <= recordingsToBurn.Count - 1)
             {
                 frmBurn burnDialog = new frmBurn();
                 burnDialog.Session = Session;
                 List<SessionRecording> tracksToBurn = new List<SessionRecording>();
-                TimeSpan runTimeTotalMinutes = TimeSpan.Zero;
-                while (((sessionsToBurn.Count - 1) >= (i)) && runTimeTotalMinutes.TotalMinutes + TimeSpan.FromMilliseconds(sessionsToBurn[i].GetTrackLength()).TotalMinutes <= 80)
+                TimeSpan discRunTime = TimeSpan.Zero;
+                while (i <= recordingsToBurn.Count - 1 && discRunTime.TotalMinutes + TimeSpan.FromMilliseconds(recordingsToBurn[i].GetTrackLength()).TotalMinutes <= 80)
                 {
-                    tracksToBurn.Add(sessionsToBurn[i]);
-                    runTimeTotalMinutes += TimeSpan.FromMilliseconds(sessionsToBurn[i].GetTrackLength());
+                    tracksToBurn.Add(recordingsToBurn[i]);
+                    discRunTime += TimeSpan.FromMilliseconds(recordingsToBurn[i].GetTrackLength());
                     i += 1;
                 }
                 // A single track longer than 80 minutes never fits the inner loop, so it goes onto
@@ -107,15 +107,15 @@ namespace LiveAudioRecorder
                 // not end.
                 if (tracksToBurn.Count == 0)
                 {
-                    tracksToBurn.Add(sessionsToBurn[i]);
+                    tracksToBurn.Add(recordingsToBurn[i]);
                     i += 1;
                 }
                 burnDialog.Recordings.AddRange(tracksToBurn);
-                burnDialog.Text = "Burning Disc " + j;
+                burnDialog.Text = "Burning Disc " + discNumber;
                 // Runs as a modal dialog, so the next disc's batch is built only after this dialog
                 // closes.
                 burnDialog.ShowDialog();
-                j += 1;
+                discNumber += 1;
             }
         }
 
@@ -203,8 +203,7 @@ namespace LiveAudioRecorder
             {
                 SessionRecording r = Session.Recordings.Where(record => record.Id.Equals(listTracks.SelectedItems[0].Tag.ToString())).FirstOrDefault();
                 frmInput input = new frmInput() { Text = "Change Track Name", Instructions = "Please enter a new Track Name:", Value = r.Name };
-                DialogResult dr = input.ShowDialog();
-                if (dr == System.Windows.Forms.DialogResult.OK)
+                if (input.ShowDialog() == DialogResult.OK)
                 {
                     r.Name = input.Value;
                     // Saves the session before reloading so the list shows the stored name.
